@@ -1,0 +1,6 @@
+namespace Monetization.Payments
+{
+    public interface IOfferCurrencyProvider
+    {
+    }
+}

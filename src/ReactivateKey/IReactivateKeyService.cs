@@ -1,0 +1,9 @@
+using Monetization.Model;
+
+namespace Monetization.Services.ReactivateKey
+{
+    public interface IReactivateKeyService
+    {
+        ReactivateResponse ReactivateKey(string key);
+    }
+}

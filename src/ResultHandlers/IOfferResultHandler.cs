@@ -1,0 +1,10 @@
+namespace Monetization.ResultHandlers
+{
+    public interface IOfferResultHandler
+    {
+        void HandleClose();
+        void HandleAlreadyHaveKey();
+        void HandlePayWithPayPal();
+        void HandlePayWithCard();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Monetization.Services.TextProviders
+{
+    public interface IAdditionalItemTextProvider
+    {
+        string Title { get; }
+        string Description { get; }
+    }
+}

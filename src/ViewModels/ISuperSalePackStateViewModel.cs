@@ -1,0 +1,16 @@
+using System;
+
+namespace Monetization.ViewModels
+{
+    public interface ISuperSalePackStateViewModel
+    {
+        event Action OnCloseClicked;
+
+        ISingleOfferViewModel OfferViewModel { get; set; }
+        IEnterKeyViewModel EnterKeyViewModel { get; set; }
+        object CurrentViewModel { get; }
+
+        void SwitchTo(object viewModel);
+        void ClickClose();
+    }
+}
